@@ -33,7 +33,7 @@ public static class Scenes
 		case 1:
 			Wire(Script<MainMenu>());
 			Sounds();
-			Hide("QuitDb", "LoadingTex");
+			Hide("QuitDb", "LoadingTex", "LockedArr[0]");
 			break;
 		case 2:
 			Wire(Script<cycleselection>());

@@ -172,8 +172,8 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Build index 2 is the race scene; levelN stores the chosen level under "level" before
-	/// loading.
+	/// Build index 2 is bike selection, which opens the race (3); levelN stores the chosen level
+	/// under "level" before loading.
 	/// </summary>
 	public void loadlevel(){
 		Time.timeScale = 1;

@@ -126,7 +126,7 @@ public class cycleselection : MonoBehaviour
             {
                 LockTexture.SetActive(true);
                 Bg.SetActive(true);
-                price.text = "2000$";
+                price.text = "3000$";
                 BuyButton.SetActive(true);
                 playButton.SetActive(false);
             }
