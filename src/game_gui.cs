@@ -363,7 +363,7 @@ public class game_gui : MonoBehaviour
                 yellowCycle.transform.Rotate(0, 270, 0);
 
             }
-
+            FinishPoint[9].SetActive(true);
 
         }
 
