@@ -126,9 +126,9 @@ public class GamePlay : MonoBehaviour {
 
 
 		ispause = true;
-		// The game freezes only while "removeads" is 0; otherwise the pause panel shows over a
+		// The game freezes only while "Removeads" is 0; otherwise the pause panel shows over a
 		// running game.
-		if (PlayerPrefs.GetInt ("removeads", 0) == 0) {
+		if (PlayerPrefs.GetInt ("Removeads", 0) == 0) {
 			Time.timeScale = 0f;
 		}
 	}
@@ -206,7 +206,7 @@ public class GamePlay : MonoBehaviour {
 
 
 	void failads(){
-		if (PlayerPrefs.GetInt ("removeads", 0) == 0) {
+		if (PlayerPrefs.GetInt ("Removeads", 0) == 0) {
 			Time.timeScale = 0f;
 		}
 	}
@@ -239,7 +239,7 @@ public class GamePlay : MonoBehaviour {
 	
 	public void LevelSelection(int LevelNum)
 	{
-		Level = LevelNum;
+		GameMenu.Level = LevelNum;
 		Application.LoadLevel ("GamePlay");
 	}
 

@@ -24,8 +24,7 @@ public class MainMenu : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt ("first") == 0) {
 			PlayerPrefs.SetInt("first",1);
-			// On first launch ads are turned on; the key "Removeads" here differs in case from
-			// "removeads" read in GamePlay.
+			// On first launch ads are turned on.
 			PlayerPrefs.SetInt("Removeads",0);
 			PlayerPrefs.Save();
 		}
