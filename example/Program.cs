@@ -46,7 +46,7 @@ public static class Program
 			Host.Open(Scene(words[1]));
 			break;
 		case "click":
-			GameObject button = Object(words[1]);
+			GameObject button = Lookup(words[1]);
 			int number;
 			object arg = words.Length < 4 ? null : int.TryParse(words[3], out number) ? (object)number : words[3];
 			Host.Frame(() => button?.SendMessage(words[2], arg));
@@ -57,7 +57,7 @@ public static class Program
 			Host.Frame();
 			break;
 		case "touch":
-			GameObject target = Object(words[1]), other = Object(words[3]);
+			GameObject target = Lookup(words[1]), other = Lookup(words[3]);
 			Host.Frame(() => { if (target != null && other != null) Host.Touch(target, words[2], other); });
 			break;
 		case "wait":
@@ -89,7 +89,7 @@ public static class Program
 		return int.TryParse(scene, out index) ? index : Array.IndexOf(Scenes.Names, scene);
 	}
 
-	static GameObject Object(string name)
+	static GameObject Lookup(string name)
 	{
 		GameObject o = Host.Lookup(name);
 		if (o == null)
@@ -102,7 +102,7 @@ public static class Program
 	/// <summary>Active or not, its text, value or interactable flag, and where it stands if moved.</summary>
 	static void Show(string name)
 	{
-		GameObject o = Object(name);
+		GameObject o = Lookup(name);
 		if (o == null)
 		{
 			return;
