@@ -97,7 +97,7 @@ namespace UnityEngine
 			RunInvokes();
 			foreach (Pending c in coroutines.ToList())
 			{
-				if (!c.owner.gameObject.activeInHierarchy || c.owner.gameObject.destroyed)
+				if (!c.owner.gameObject.activeInHierarchy)
 				{
 					coroutines.Remove(c);
 				}
