@@ -22,6 +22,13 @@ static class Game
 		GamePlay.isnext = false;
 	}
 
+	/// <summary>A fresh launch straight into a scene, run for a frame or so.</summary>
+	public static void Open(int scene)
+	{
+		Launch();
+		Run("load " + scene, "wait 0.1");
+	}
+
 	/// <summary>The lines that the commands print.</summary>
 	public static List<string> Run(params string[] commands)
 	{

@@ -3,16 +3,10 @@ using Xunit;
 
 public class GameMenuTests
 {
-	static void Open(int scene)
-	{
-		Game.Launch();
-		Game.Run("load " + scene, "wait 0.1");
-	}
-
 	[Fact]
 	public void MenuButtonsMoveBetweenScreensAndTheCamera()
 	{
-		Open(5);
+		Game.Open(5);
 		Game.Run("click GameMenu Buttons play", "wait 2");
 		Assert.Equal("CycleSelection: active", Game.Show("CycleSelection"));
 		Assert.Equal("MenuPenal: inactive", Game.Show("MenuPenal"));
@@ -38,7 +32,7 @@ public class GameMenuTests
 	[Fact]
 	public void BackAndEscapeStepBackOneScreen()
 	{
-		Open(5);
+		Game.Open(5);
 		Game.Run("click GameMenu Buttons CycleRed", "click GameMenu Buttons back", "wait 2");
 		Assert.Equal("MenuPenal: active", Game.Show("MenuPenal"));
 		Assert.Equal("LevelSelection: inactive", Game.Show("LevelSelection"));
@@ -62,7 +56,7 @@ public class GameMenuTests
 	[Fact]
 	public void MusicButtonFlipsMusicAndTheMenuReadsItBack()
 	{
-		Open(5);
+		Game.Open(5);
 		Game.Run("click GameMenu Buttons music");
 		Assert.Equal(1, PlayerPrefs.GetInt("music"));
 		Assert.True(AudioListener.pause);
@@ -79,7 +73,7 @@ public class GameMenuTests
 	[Fact]
 	public void ChoosingALevelOpensTheRaceAtThatLevelsStart()
 	{
-		Open(5);
+		Game.Open(5);
 		Assert.Contains("Load scene 6 GamePlay", Game.Run("click GameMenu Levelselection 3"));
 		Assert.Equal("LevelStart[2]: active at (200.0, 0.0, 0.0) turned (0.0, 20.0, 0.0)", Game.Show("LevelStart[2]"));
 		Assert.Equal("LevelEnd[2]: active at (200.0, 0.0, 500.0) turned (0.0, 20.0, 0.0)", Game.Show("LevelEnd[2]"));
@@ -91,7 +85,7 @@ public class GameMenuTests
 		Assert.Equal("LevelStart[3]: active at (300.0, 0.0, 0.0) turned (0.0, 30.0, 0.0)", Game.Show("LevelStart[3]"));
 		Assert.Equal("Player: active at (300.0, 0.0, 0.0) turned (0.0, 30.0, 0.0)", Game.Show("Player"));
 
-		Open(6);
+		Game.Open(6);
 		Assert.Equal(1, GameMenu.Level);
 		Assert.Equal("LevelStart[0]: active", Game.Show("LevelStart[0]"));
 	}
@@ -99,7 +93,7 @@ public class GameMenuTests
 	[Fact]
 	public void RaceStartsAfterTheCountdownAndTimeUpStopsIt()
 	{
-		Open(6);
+		Game.Open(6);
 		Assert.Equal("CycleRed: active", Game.Show("CycleRed"));
 		Assert.Equal("CycleBlue: inactive", Game.Show("CycleBlue"));
 		Assert.Equal("HUD: inactive", Game.Show("HUD"));
@@ -127,7 +121,7 @@ public class GameMenuTests
 	[Fact]
 	public void RacePauseResumeAndPanels()
 	{
-		Open(6);
+		Game.Open(6);
 		Game.Run("key Escape");
 		Assert.Equal("GamePause: active", Game.Show("GamePause"));
 		Assert.Equal("controller: inactive", Game.Show("controller"));
@@ -150,7 +144,7 @@ public class GameMenuTests
 	[Fact]
 	public void PausingWithoutAdsKeepsTheGameRunning()
 	{
-		Open(6);
+		Game.Open(6);
 		PlayerPrefs.SetInt("Removeads", 1);
 		Game.Run("click GamePlay Pause");
 		Assert.Equal("GamePause: active", Game.Show("GamePause"));
@@ -160,7 +154,7 @@ public class GameMenuTests
 	[Fact]
 	public void NextReopensTheMenuOnLevelSelection()
 	{
-		Open(6);
+		Game.Open(6);
 		Assert.Contains("Load scene 5 GameMenu", Game.Run("click GamePlay Next"));
 		Game.Run("wait 2");
 		Assert.Equal("LevelSelection: active", Game.Show("LevelSelection"));
@@ -173,17 +167,17 @@ public class GameMenuTests
 	[Fact]
 	public void PlayerAtTheEndWinsAndOpponentsThereFail()
 	{
-		Open(6);
+		Game.Open(6);
 		Game.Run("touch Player OnTriggerEnter EndPoint", "wait 0.9");
 		Assert.Equal("GameComplete: inactive", Game.Show("GameComplete"));
 		Game.Run("wait 0.2");
 		Assert.Equal("GameComplete: active", Game.Show("GameComplete"));
 		Assert.Equal(0.001f, Time.timeScale);
 
-		Open(6);
+		Game.Open(6);
 		Game.Run("touch OpponentsScript OnTriggerEnter EndPoint", "wait 1.1");
 		Assert.Equal("GameFailed: active", Game.Show("GameFailed"));
-		Open(6);
+		Game.Open(6);
 		Game.Run("touch Opponent2 OnTriggerEnter EndPoint", "wait 1.1");
 		Assert.Equal("GameFailed1: active", Game.Show("GameFailed1"));
 	}
@@ -210,7 +204,7 @@ public class GameMenuTests
 	[Fact]
 	public void ButtonClickPlaysItsSound()
 	{
-		Open(5);
+		Game.Open(5);
 		Assert.Contains("Sound ButtonClick", Game.Run("click GUISounds ButtonClicked"));
 		Assert.Same(Host.Lookup("GUISounds").GetComponent<GUISounds>().ButtonClick, Host.Lookup("GUISounds").GetComponent<AudioSource>().clip);
 	}

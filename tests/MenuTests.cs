@@ -47,8 +47,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuStartOpensTheLevelPanelAndBackReturns()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1");
+		Game.Open(1);
 		Assert.Contains("Ad: show interstitial", Game.Run("click MainMenu startbutton"));
 		Assert.Equal("LevelPanel: active", Game.Show("LevelPanel"));
 		Assert.Equal("MainMenuPanel: inactive", Game.Show("MainMenuPanel"));
@@ -61,8 +60,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuLevelOneOpensBikeSelection()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1");
+		Game.Open(1);
 		Assert.Contains("Load scene 2 CycleSelection", Game.Run("click MainMenu level1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("level"));
 	}
@@ -70,8 +68,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuLockedLevelOnlyShowsLoadingAndUnlockedOnesLoad()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1");
+		Game.Open(1);
 		Assert.DoesNotContain("Load scene 2 CycleSelection", Game.Run("click MainMenu level3"));
 		Assert.Equal("LoadingTex: active", Game.Show("LoadingTex"));
 		Assert.Equal(0, PlayerPrefs.GetInt("level"));
@@ -89,8 +86,8 @@ public class MenuTests
 	[Fact]
 	public void MainMenuSoundButtonFlipsSoundBothWays()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1", "click MainMenu soundOnOff");
+		Game.Open(1);
+		Game.Run("click MainMenu soundOnOff");
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.True(AudioListener.pause);
 		Assert.Equal("btn_sound_off: active", Game.Show("btn_sound_off"));
@@ -104,8 +101,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuEscapeTogglesTheQuitDialogAndYesQuits()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1");
+		Game.Open(1);
 		Assert.Contains("Ad: show interstitial (Heyzap, else Unity Ads)", Game.Run("key Escape"));
 		Assert.Equal("QuitDb: active", Game.Show("QuitDb"));
 		Assert.Equal("MainMenuButton: inactive", Game.Show("MainMenuButton"));
@@ -121,8 +117,7 @@ public class MenuTests
 	[Fact]
 	public void MainMenuOpensStorePagesAndShares()
 	{
-		Game.Launch();
-		Game.Run("load 1", "wait 0.1");
+		Game.Open(1);
 		foreach (string page in new[] { "Rate", "More", "spriteRooster", "spriteExtremeCycle" })
 		{
 			Assert.StartsWith("Open URL https://play.google.com/store/apps/", Game.Run("click MainMenu " + page)[1]);
@@ -159,8 +154,7 @@ public class MenuTests
 	[Fact]
 	public void BikeSelectionArrowsStopAtBothEnds()
 	{
-		Game.Launch();
-		Game.Run("load 2", "wait 0.1");
+		Game.Open(2);
 		Game.Run("click cycleselection RightArrow", "click cycleselection RightArrow", "click cycleselection RightArrow", "click cycleselection RightArrow", "wait 0.1");
 		Assert.Equal(3, cycleselection.count);
 		Assert.Equal("RightButton: inactive", Game.Show("RightButton"));
@@ -200,8 +194,7 @@ public class MenuTests
 	[Fact]
 	public void CanvasMenuSoundExitAndNextScene()
 	{
-		Game.Launch();
-		Game.Run("load 4", "wait 0.1");
+		Game.Open(4);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal("soundOff: active", Game.Show("soundOff"));
 		Game.Run("click MainMenuCanvasScript Sound");
