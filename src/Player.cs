@@ -63,8 +63,8 @@ public class Player : MonoBehaviour {
 		PlayerPrefs.Save ();
 	}
 	void healthStop(){
-		// Cancels every pending Invoke on this component, not only health.
-		CancelInvoke ();
+		// Cancels only the drain, so a win call still pending goes through.
+		CancelInvoke ("health");
 
 	}
 }

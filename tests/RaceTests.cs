@@ -80,6 +80,8 @@ public class RaceTests
 		Assert.Equal("Obj_text: active \"Drive Safely...\"", Game.Show("Obj_text"));
 		Game.Run("wait 1");
 		Assert.Equal(chance, PlayerPrefs.GetFloat("chance"));
+		Game.Run("touch redCycle OnCollisionStay Obstacle", "wait 0.9", "touch redCycle OnTriggerEnter FinishPoint[0]", "wait 0.3");
+		Assert.Equal("WinDialogbox: active", Game.Show("WinDialogbox"));
 	}
 
 	[Fact]

@@ -23,9 +23,9 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Pending { owner = this, method = methodName, due = Host.time + time, repeat = repeatRate });
 		}
 
-		public void CancelInvoke()
+		public void CancelInvoke(string methodName)
 		{
-			Host.invokes.RemoveAll(p => p.owner == this);
+			Host.invokes.RemoveAll(p => p.owner == this && p.method == methodName);
 		}
 
 		public void StartCoroutine(IEnumerator routine)
