@@ -562,8 +562,8 @@ public class game_gui : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Escape))
         {
             quit = true;
-            onPause();
             Time.timeScale = 1f;
+            onPause();
         }
     }
     public void delay()

@@ -157,8 +157,10 @@ public class RaceTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("Ad: show interstitial (Unity Ads, else Heyzap)", Game.Run("key Escape"));
 		Assert.Equal("PausePanel: active", Game.Show("PausePanel"));
+		Assert.Equal(0.001f, Time.timeScale);
 		Game.Run("key Escape");
 		Assert.Equal("PausePanel: inactive", Game.Show("PausePanel"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
