@@ -487,6 +487,10 @@ public class game_gui : MonoBehaviour
             hud.SetActive(true);
             Time.timeScale = 1;
         }
+        else if (RespawnDialogue.activeSelf || OverDialogbox.activeSelf)
+        {
+            // The respawn and game over dialogs hide the HUD, and it stays hidden while they are open.
+        }
         else if (PlayerPrefs.GetInt("level") == 1)
         {
             hud.SetActive(true);

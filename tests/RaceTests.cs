@@ -102,6 +102,7 @@ public class RaceTests
 		Game.Run("wait 0.4");
 		Assert.Equal("RespawnDialogue: active", Game.Show("RespawnDialogue"));
 		Assert.Equal("RespawnButton: active", Game.Show("RespawnButton"));
+		Assert.Equal("hud: inactive", Game.Show("hud"));
 		Assert.Equal("watchvideobutton: inactive", Game.Show("watchvideobutton"));
 
 		Game.Run("click game_gui RespawnButtonfun", "wait 0.1");
@@ -110,6 +111,7 @@ public class RaceTests
 		Assert.Equal("(50.0, 2.0, 10.0)", bike.position.ToString());
 		Assert.Equal(1, PlayerPrefs.GetFloat("chance"));
 		Assert.Equal("chanceTxt: active \"100\"", Game.Show("chanceTxt"));
+		Assert.Equal("hud: active", Game.Show("hud"));
 
 		Game.Run("wait 1", "touch redCycle OnTriggerStay CrashZone", "wait 3.2");
 		Assert.Equal("RespawnButton: inactive", Game.Show("RespawnButton"));
@@ -140,6 +142,7 @@ public class RaceTests
 		Assert.Equal("RespawnDialogue: inactive", Game.Show("RespawnDialogue"));
 		Assert.Contains("GameOver", Game.Run("wait 0.1"));
 		Assert.Equal("OverDialogbox: active", Game.Show("OverDialogbox"));
+		Assert.Equal("hud: inactive", Game.Show("hud"));
 		Game.Run("click game_gui Quitbutton");
 		Assert.Equal("OverDialogbox: inactive", Game.Show("OverDialogbox"));
 	}
