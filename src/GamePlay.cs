@@ -153,7 +153,7 @@ public class GamePlay : MonoBehaviour {
 		ispause = false;
 		HUD.SetActive (true);
 		GamePause.SetActive (false);
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt ("music") == 1;
 		
 	}
 

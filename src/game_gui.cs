@@ -593,7 +593,7 @@ public class game_gui : MonoBehaviour
             Time.timeScale = 1f;
 
 
-            AudioListener.pause = true;
+            AudioListener.pause = PlayerPrefs.GetInt("sound") == 1;
 
         }
         else if (pause)
@@ -623,7 +623,7 @@ public class game_gui : MonoBehaviour
             Controls.SetActive(true);
             Time.timeScale = 1f;
 
-            AudioListener.pause = true;
+            AudioListener.pause = PlayerPrefs.GetInt("sound") == 1;
 
         }
         else if (pause)

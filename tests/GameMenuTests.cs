@@ -131,7 +131,9 @@ public class GameMenuTests
 		Assert.Equal(1, Time.timeScale);
 		Game.Run("click GamePlay pausenew");
 		Assert.Equal("GamePause: active", Game.Show("GamePause"));
+		PlayerPrefs.SetInt("music", 1);
 		Game.Run("click GamePlay Resume");
+		Assert.True(AudioListener.pause);
 		foreach (string panel in new[] { "GameCompletePanel:GameComplete", "GameFailPanel:GameFailed", "GameFailPanel1:GameFailed1", "GamePausePanel:GamePause" })
 		{
 			Game.Run("click GamePlay " + panel.Split(':')[0]);

@@ -158,12 +158,14 @@ public class RaceTests
 		Game.Run("click game_gui onResume");
 		Assert.Equal("PausePanel: inactive", Game.Show("PausePanel"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 		Assert.Contains("Ad: show interstitial (Unity Ads, else Heyzap)", Game.Run("key Escape"));
 		Assert.Equal("PausePanel: active", Game.Show("PausePanel"));
 		Assert.Equal(0.001f, Time.timeScale);
 		Game.Run("key Escape");
 		Assert.Equal("PausePanel: inactive", Game.Show("PausePanel"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
