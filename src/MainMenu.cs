@@ -41,8 +41,8 @@ public class MainMenu : MonoBehaviour {
 		Invoke("MainMenuShow",0f);
 		 
 		 
-		// This file uses the opposite meaning, 0 for sound on and 1 for off, and shares the
-		// "sound" key with MainMenuCanvasScript.
+		// 0 means sound on and 1 off, as in MainMenuCanvasScript and game_gui, which share the
+		// "sound" key.
 		if (PlayerPrefs.GetInt ("sound") == 0) {
 			btn_sound_off.SetActive(false);
 			btn_sound_on.SetActive(true);

@@ -8,9 +8,10 @@ public class MainMenuCanvasScript : MonoBehaviour {
 	
 	void Awake(){
 
-		// A missing key counts as sound on (1) and is written out so later reads agree.
-		if (PlayerPrefs.GetInt ("sound") == 1 || !PlayerPrefs.HasKey ("sound")) {
-			PlayerPrefs.SetInt("sound",1);
+		// A missing key counts as sound on (0, as MainMenu and game_gui read it) and is written out
+		// so later reads agree.
+		if (PlayerPrefs.GetInt ("sound") == 0 || !PlayerPrefs.HasKey ("sound")) {
+			PlayerPrefs.SetInt("sound",0);
 			// soundOff is shown while sound is on; the button displays the action that pressing it
 			// will take.
 			soundOff.SetActive(true);
@@ -18,7 +19,7 @@ public class MainMenuCanvasScript : MonoBehaviour {
 			AudioListener.pause = false;
 			PlayerPrefs.Save();
 		} else {
-			PlayerPrefs.SetInt("sound",0);
+			PlayerPrefs.SetInt("sound",1);
 			soundOff.SetActive(false);
 			soundOn.SetActive(true);
 			AudioListener.pause = true;
@@ -82,18 +83,18 @@ Application.LoadLevel(Application.loadedLevel+1);
 	
  	public void Sound(){
 
-	if (PlayerPrefs.GetInt("sound") == 1) {
+	if (PlayerPrefs.GetInt("sound") == 0) {
 			AudioListener.pause = true;
 				soundOff.SetActive(false);
 				soundOn.SetActive(true);
 
-			PlayerPrefs.SetInt("sound",0);
+			PlayerPrefs.SetInt("sound",1);
 			PlayerPrefs.Save ();
 		} else {
 			AudioListener.pause = false;
 				soundOff.SetActive(true);
 				soundOn.SetActive(false);
-			PlayerPrefs.SetInt("sound",1);
+			PlayerPrefs.SetInt("sound",0);
 			PlayerPrefs.Save();
 		}
 	}

@@ -195,14 +195,14 @@ public class MenuTests
 	public void CanvasMenuSoundExitAndNextScene()
 	{
 		Game.Open(4);
-		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.Equal("soundOff: active", Game.Show("soundOff"));
 		Game.Run("click MainMenuCanvasScript Sound");
-		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.True(AudioListener.pause);
 		Assert.Equal("soundOn: active", Game.Show("soundOn"));
 		Game.Run("click MainMenuCanvasScript Sound");
-		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.False(AudioListener.pause);
 
 		Game.Run("key Escape");
@@ -216,9 +216,13 @@ public class MenuTests
 		Assert.False(PlayerPrefs.HasKey("sound"));
 
 		Game.Launch();
-		PlayerPrefs.SetInt("sound", 0);
+		PlayerPrefs.SetInt("sound", 1);
 		Game.Run("load 4", "wait 0.1");
 		Assert.True(AudioListener.pause);
 		Assert.Contains("Load scene 5 GameMenu", Game.Run("click MainMenuCanvasScript GoToNextScene"));
+
+		Game.Launch();
+		Game.Run("load 4", "wait 0.1", "load 1", "wait 0.1");
+		Assert.False(AudioListener.pause);
 	}
 }
