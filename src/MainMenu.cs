@@ -189,19 +189,17 @@ public class MainMenu : MonoBehaviour {
 	}
 	public void level2(){
 		print ("Pressed");
-		// The loading image is shown even when the level is locked and nothing loads.
-		show ();
 		
 		if (UnlockedLevel >= 2) {
+			show ();
 			PlayerPrefs.SetInt ("level", 2);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level3(){
-		show ();
-		
 		if (UnlockedLevel >= 3) {
+			show ();
 			PlayerPrefs.SetInt ("level", 3);
 			PlayerPrefs.Save ();
 			loadlevel ();
@@ -209,71 +207,63 @@ public class MainMenu : MonoBehaviour {
 		
 	}
 	public void level4(){
-		show ();
-		
 		if (UnlockedLevel >= 4) {
+			show ();
 			PlayerPrefs.SetInt ("level", 4);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level5(){
-		show ();
-		
 		if (UnlockedLevel >= 5) {
+			show ();
 			PlayerPrefs.SetInt ("level", 5);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level6(){
-		show ();
-		
 		if (UnlockedLevel >= 6) {
+			show ();
 			PlayerPrefs.SetInt ("level", 6);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level7(){
-		show ();
-		
 		if (UnlockedLevel >= 7) {
+			show ();
 			PlayerPrefs.SetInt ("level", 7);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level8(){
-		show ();
-		
 		if (UnlockedLevel >= 8) {
+			show ();
 			PlayerPrefs.SetInt ("level", 8);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	} 
 	public void level9(){
-		show ();
-		
 		if (UnlockedLevel >= 9) {
+			show ();
 			PlayerPrefs.SetInt ("level", 9);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	}
 	public void level10(){
-		show ();
-		
 		if (UnlockedLevel >= 10) {
+			show ();
 			PlayerPrefs.SetInt ("level", 10);
 			PlayerPrefs.Save ();
 			loadlevel ();
 		}
 	} public void level11(){
-		show ();
-		
 		if (UnlockedLevel >= 11) {
+			show ();
 			PlayerPrefs.SetInt ("level", 11);
 			PlayerPrefs.Save ();
 			loadlevel ();

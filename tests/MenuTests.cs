@@ -66,11 +66,11 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void MainMenuLockedLevelOnlyShowsLoadingAndUnlockedOnesLoad()
+	public void MainMenuLockedLevelShowsNoLoadingAndUnlockedOnesLoad()
 	{
 		Game.Open(1);
 		Assert.DoesNotContain("Load scene 2 CycleSelection", Game.Run("click MainMenu level3"));
-		Assert.Equal("LoadingTex: active", Game.Show("LoadingTex"));
+		Assert.Equal("LoadingTex: inactive", Game.Show("LoadingTex"));
 		Assert.Equal(0, PlayerPrefs.GetInt("level"));
 		Assert.DoesNotContain("Load scene 2 CycleSelection", Game.Run("click MainMenu level11"));
 
