@@ -6,6 +6,9 @@ public class stop : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// Normal speed first: a win or loss screen may have left time slowed, and Invoke waits in
+		// scaled time.
+		Time.timeScale=1;
 		// Three second pause before the race animation starts.
 		Invoke("delay",3);
 	}
@@ -16,7 +19,7 @@ public class stop : MonoBehaviour {
 	}
 	void delay(){
 		Race_Animation_03.Play();
-		// Restores normal speed after a win screen left time slowed.
+		// Normal speed again, should time have been slowed during the wait.
 		Time.timeScale=1;
 	}
 }

@@ -242,5 +242,9 @@ public class RaceTests
 		Time.timeScale = 0.5f;
 		Assert.Contains("Animation Race_Animation_03 plays", Game.Run("wait 4"));
 		Assert.Equal(1, Time.timeScale);
+
+		Race(1);
+		Game.Run("touch OpponentsScript OnTriggerEnter FinishPoint[0]", "wait 1.1", "click game_gui Pausebutton", "click cycleselection play");
+		Assert.Contains("Animation Race_Animation_03 plays", Game.Run("wait 3.1"));
 	}
 }
