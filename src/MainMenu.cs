@@ -116,6 +116,7 @@ public class MainMenu : MonoBehaviour {
 	}
 	public void No()
 	{
+		quit = false;
 		QuitDb.SetActive (false);
 		MainMenuButton.SetActive (true);
 	}
