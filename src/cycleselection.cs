@@ -110,6 +110,7 @@ public class cycleselection : MonoBehaviour
             else if (PlayerPrefs.GetInt("car1") == 1)
             {
                 LockTexture.SetActive(false);
+                Bg.SetActive(false);
                 price.text = string.Empty;
                 BuyButton.SetActive(false);
                 playButton.SetActive(true);
@@ -133,6 +134,7 @@ public class cycleselection : MonoBehaviour
             else if (PlayerPrefs.GetInt("car2") == 1)
             {
                 LockTexture.SetActive(false);
+                Bg.SetActive(false);
                 price.text = string.Empty;
                 BuyButton.SetActive(false);
                 playButton.SetActive(true);
@@ -156,6 +158,7 @@ public class cycleselection : MonoBehaviour
             else if (PlayerPrefs.GetInt("car3") == 1)
             {
                 LockTexture.SetActive(false);
+                Bg.SetActive(false);
                 price.text = string.Empty;
                 BuyButton.SetActive(false);
                 playButton.SetActive(true);
