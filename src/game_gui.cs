@@ -489,7 +489,8 @@ public class game_gui : MonoBehaviour
         }
         else if (RespawnDialogue.activeSelf || OverDialogbox.activeSelf)
         {
-            // The respawn and game over dialogs hide the HUD, and it stays hidden while they are open.
+            // The respawn and game over dialogs hide the HUD, and it stays hidden while they are
+            // open.
         }
         else if (PlayerPrefs.GetInt("level") == 1)
         {
