@@ -8,25 +8,25 @@ public class RotorsRotate : MonoBehaviour
 {
     private void Update()
     {
-        switch (this.Around)
+        switch (Around)
         {
         case RotateAround.Around_X:
-            base.transform.Rotate(speed,0,0);
+            transform.Rotate(speed,0,0);
             break;
 
         case RotateAround.Around_Y:
-            base.transform.Rotate(0f, speed, 0f);
+            transform.Rotate(0f, speed, 0f);
             break;
 
         case RotateAround.Around_Z:
-            base.transform.Rotate(0f, 0f, speed);
+            transform.Rotate(0f, 0f, speed);
             break;
         }
     }
 
     public float speed;
 
-    public RotorsRotate.RotateAround Around;
+    public RotateAround Around;
 
     public enum RotateAround
     {

@@ -43,11 +43,11 @@ public class cycleselection : MonoBehaviour
 
     private void Start()
     {
-        this.LockTexture.SetActive(false);
-        this.clicksound = (Resources.Load("click") as AudioClip);
+        LockTexture.SetActive(false);
+        clicksound = Resources.Load("click") as AudioClip;
         // Reset so re-entering the scene always starts on the first vehicle, whatever index was
         // left before.
-        cycleselection.count = 0;
+        count = 0;
         // A missing "Removeads" key reads as 0, so ads show until the key is set non-zero.
         if (PlayerPrefs.GetInt("Removeads") == 0)
         {
@@ -169,18 +169,18 @@ public class cycleselection : MonoBehaviour
     public void RightArrow()
     {
         // Stops at the last index of Arr.
-        if (count != this.Arr.Length - 1)
+        if (count != Arr.Length - 1)
         {
             if (count < 4)
             {
                 count++;
             }
-            this.LeftButton.SetActive(true);
-            for (int i = 0; i < this.Arr.Length; i++)
+            LeftButton.SetActive(true);
+            for (int i = 0; i < Arr.Length; i++)
             {
                 if (i != count)
                 {
-                    this.Arr[i].SetActive(false);
+                    Arr[i].SetActive(false);
                 }
             }
         }
@@ -194,12 +194,12 @@ public class cycleselection : MonoBehaviour
             {
                 count--;
             }
-            this.RightButton.SetActive(true);
-            for (int i = 0; i < this.Arr.Length; i++)
+            RightButton.SetActive(true);
+            for (int i = 0; i < Arr.Length; i++)
             {
                 if (i != count)
                 {
-                    this.Arr[i].SetActive(false);
+                    Arr[i].SetActive(false);
                 }
             }
         }
@@ -232,7 +232,7 @@ public class cycleselection : MonoBehaviour
     {
         // The level receives the choice as the vehicle GameObject's name, so renaming it changes
         // the stored value.
-        PlayerPrefs.SetString("Playercar", this.Arr[count].name);
+        PlayerPrefs.SetString("Playercar", Arr[count].name);
         PlayerPrefs.Save();
         Application.LoadLevel(3);
     }
