@@ -42,7 +42,7 @@ public class GameMenu : MonoBehaviour {
 				Time.timeScale = 1;
 			// The "music" key stores 0 for on and 1 for off, so a missing key (read as 0) means
 			// music on.
-			IsMusicOn = PlayerPrefs.GetInt ("music") == 0 ? true : false;
+			IsMusicOn = PlayerPrefs.GetInt ("music") == 0;
 
 		if (IsMusicOn) {
 			musicOn.SetActive(true);
