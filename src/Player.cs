@@ -4,7 +4,7 @@ public class Player : MonoBehaviour {
 	//for gui win
 	public GameObject GameWin;
 	private bool isGameCompleted;
-	private float Obj_timmer = 1;
+	private float Obj_timer = 1;
 
 	public void LevleComplete(){
 		GameWin.SetActive (true);
@@ -12,7 +12,6 @@ public class Player : MonoBehaviour {
 		// Near-zero rather than zero so the game world all but freezes behind the win screen;
 		// stop.cs and the splash screen set it back to 1.
 		Time.timeScale = 0.001f;
-		PlayerPrefs.GetInt ("counter").ToString ();
 		// Each finish adds 100 coins; a missing "counter" key reads as 0, so the first win stores
 		// 100.
 		PlayerPrefs.SetInt ("counter", PlayerPrefs.GetInt ("counter") + 100);
@@ -25,12 +24,12 @@ public class Player : MonoBehaviour {
 
 
 	void Update(){
-		if(Obj_timmer >= 0)
-			Obj_timmer -= Time.deltaTime;
+		if(Obj_timer >= 0)
+			Obj_timer -= Time.deltaTime;
 	}
 
 	void OnTriggerEnter(Collider obj){
-		if (obj.gameObject.tag == ("EndPoint")&&!isGameCompleted){
+		if (obj.gameObject.tag == "EndPoint"&&!isGameCompleted){
 			isGameCompleted = true;
 			// The flag stops repeat triggers from queuing the win screen more than once during the
 			// 0.2 second delay.
@@ -38,9 +37,9 @@ public class Player : MonoBehaviour {
 		}
 	}
 	void OnCollisionStay(Collision obj){
-		// Obj_timmer counts down from 1 in Update, so hits register at most about once a second.
-		if (obj.gameObject.tag == ("game") && Obj_timmer <= 0) {
-			Obj_timmer = 1 ; 
+		// Obj_timer counts down from 1 in Update, so hits register at most about once a second.
+		if (obj.gameObject.tag == "game" && Obj_timer <= 0) {
+			Obj_timer = 1 ; 
 			Handheld.Vibrate ();
 			// Drains 0.001 from "chance" every 0.01 seconds until healthStop runs one second
 			// later.
@@ -50,8 +49,8 @@ public class Player : MonoBehaviour {
 		}
 	}
 	void OnTriggerStay(Collider obj){
-		if (obj.gameObject.tag == ("crashhh") && Obj_timmer<=0) {
-			Obj_timmer = 1;
+		if (obj.gameObject.tag == "crashhh" && Obj_timer<=0) {
+			Obj_timer = 1;
 			Handheld.Vibrate ();
 			PlayerPrefs.SetFloat ("chance", 0);
 			PlayerPrefs.Save ();
