@@ -24,7 +24,7 @@ public class game_gui : MonoBehaviour
     public GameObject[] Levels;
     float TotalTime;
     public Text TimeText;
-    float displayNanoSeconds;
+    float displayMilliseconds;
     float displaySeconds;
     float displayMinutes;
     bool quit = false;
@@ -38,7 +38,7 @@ public class game_gui : MonoBehaviour
 
     public GameObject Objective;
     public Text Obj_text;
-    float Obj_timmer = 2;
+    float Obj_timer = 2;
 
     public int levelNo = 1;
     public GameObject[] FinishPoint;
@@ -381,11 +381,11 @@ public class game_gui : MonoBehaviour
     /// Each new message restarts the 2 s display, so a later message replaces an earlier one's
     /// remaining time.
     /// </summary>
-    void ObjectiveFtn(string textt)
+    void ObjectiveFtn(string message)
     {
         Objective.SetActive(true);
-        Obj_text.text = textt;
-        Obj_timmer = 2;
+        Obj_text.text = message;
+        Obj_timer = 2;
     }
 
     void Update()
@@ -463,11 +463,11 @@ public class game_gui : MonoBehaviour
             
         }
 
-        if (Obj_timmer >= 0)
+        if (Obj_timer >= 0)
         {
-            Obj_timmer -= Time.deltaTime;
+            Obj_timer -= Time.deltaTime;
         }
-        if (Obj_timmer <= 0 && Objective.active)
+        if (Obj_timer <= 0 && Objective.active)
         {
             Objective.SetActive(false);
         }
@@ -547,7 +547,7 @@ public class game_gui : MonoBehaviour
 
         // The label is written before this frame's values are recomputed, so it shows the previous
         // frame's time.
-        TimeText.text = "" + displayMinutes.ToString("00") + ":" + displaySeconds.ToString("00") + ":" + displayNanoSeconds.ToString("00");
+        TimeText.text = displayMinutes.ToString("00") + ":" + displaySeconds.ToString("00") + ":" + displayMilliseconds.ToString("00");
 
         // The race clock runs only after wait() hides the GO text, and stops once the level is
         // won.
@@ -559,7 +559,7 @@ public class game_gui : MonoBehaviour
         {
             // The first figure holds thousandths, not hundredths. For example, 75.25 s gives
             // minutes 1, seconds 15.25 and 250 here.
-            displayNanoSeconds = (TotalTime * 1000) % 1000;
+            displayMilliseconds = (TotalTime * 1000) % 1000;
             displaySeconds = TotalTime % 60;
             displayMinutes = (int)(TotalTime / 60);
 
@@ -1057,13 +1057,13 @@ public class game_gui : MonoBehaviour
         StopAllCoroutines();
     }
 
-    void set_loading_text(Text tex, string st)
+    void set_loading_text(Text label, string text)
     {
         // Writes are skipped while the label is hidden, so closing its dialog mid-animation leaves
         // the old text in place.
-        if (tex.gameObject.activeInHierarchy)
+        if (label.gameObject.activeInHierarchy)
         {
-            tex.text = st;
+            label.text = text;
         }
     }
 
