@@ -22,11 +22,11 @@ public class Level2Enable : MonoBehaviour {
 		LevelEnd.transform.GetChild (GameMenu.Level-1).gameObject.SetActive (true);
 		
 		// The player and the end effect are placed on the active level's markers.
-		Player.transform.position = LevelStart.transform.GetChild (GameMenu.Level - 1).transform.position;
-		Player.transform.rotation = LevelStart.transform.GetChild(GameMenu.Level-1).transform.rotation;
+		Player.transform.position = LevelStart.transform.GetChild (GameMenu.Level - 1).position;
+		Player.transform.rotation = LevelStart.transform.GetChild(GameMenu.Level-1).rotation;
 		
-		PSystem.transform.position = LevelEnd.transform.GetChild (GameMenu.Level - 1).transform.position;
-		PSystem.transform.rotation = LevelEnd.transform.GetChild (GameMenu.Level - 1).transform.rotation;
+		PSystem.transform.position = LevelEnd.transform.GetChild (GameMenu.Level - 1).position;
+		PSystem.transform.rotation = LevelEnd.transform.GetChild (GameMenu.Level - 1).rotation;
 		}
 
 	#endregion
