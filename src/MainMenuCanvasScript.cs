@@ -68,7 +68,7 @@ public class MainMenuCanvasScript : MonoBehaviour {
 		
 // The next scene is the one after this one in build order.
 Application.LoadLevel(Application.loadedLevel+1);
-		DestroyAllNativeAdds();
+		DestroyAllNativeAds();
 	}
 	
 	
@@ -116,7 +116,7 @@ Application.LoadLevel(Application.loadedLevel+1);
 	}
     #endregion
 
-	private void DestroyAllNativeAdds()
+	private void DestroyAllNativeAds()
 	{
 
 	
